@@ -5,7 +5,7 @@
  * responsive level, and the "scrollbelow" action. No transitions, frames, masks or text splitting.
  */
 (function ($) {
-    // A value written as a list, like ['80','80','65','80'] (or [-120','-120']), holds one entry a level;
+    // A value written as a list, like ['80','80','65','80'], holds one entry a level;
     // a shorter list gives its last entry.
     function pick(value, level) {
         if (value === null || value.charAt(0) !== '[') return value;
